@@ -1,0 +1,80 @@
+using System.Collections;
+using UnityEngine;
+
+public class scene33 : MonoBehaviour
+{
+    public scene33()
+    {
+        return;
+    }
+
+    private void Awake()
+    {
+        Debug.Log("chal rha hai");
+        iTween.MoveTo(GameObject.Find("girl"), iTween.Hash("x", -8.06f, "easetype", iTween.EaseType.linear, "time", 0.01f, "islocal", true));
+        return;
+    }
+
+    private void next1()
+    {
+        ((Collider)GameObject.Find("trolly").GetComponent<BoxCollider>()).enabled = false;
+        GameObject.Find("click").GetComponent<AudioSource>().Play();
+        GameObject.Find("hit1").GetComponent<ParticleSystem>().Play();
+        ((Renderer)GameObject.Find("nextbutton").GetComponent<SpriteRenderer>()).enabled = false;
+        ((Behaviour)GameObject.Find("nextbutton").GetComponent<tk2dButton>()).enabled = false;
+        ((Behaviour)GameObject.Find("girl").GetComponent<Animator>()).enabled = true;
+        GameObject.Find("walkingsound").GetComponent<AudioSource>().Play();
+        // iTween looks step11 up by name on this object when the tween finishes at x 6.20.
+        iTween.MoveTo(GameObject.Find("girl"), iTween.Hash("x", 6.20f, "easetype", iTween.EaseType.linear, "speed", 2f, "islocal", true, "OnComplete", "step11", "OnCompleteTarget", base.gameObject));
+        return;
+    }
+
+    private IEnumerator step11()
+    {
+        GameObject.Find("comp").GetComponent<AudioSource>().Play();
+        GameObject.Find("power").GetComponent<ParticleSystem>().Play();
+        GameObject.Find("walkingsound").GetComponent<AudioSource>().Stop();
+        yield return new WaitForSeconds(1f);
+        LoadingScene.SceneNumber = 4;
+        Application.LoadLevel("LoadingScene");
+    }
+
+    private void Start()
+    {
+        Camera.main.aspect = 1.5f;
+        DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.TopLeft);
+        // Started by string name, so the name must stay girl_wait.
+        this.StartCoroutine("girl_wait");
+        return;
+    }
+
+    private IEnumerator girl_wait()
+    {
+        yield return new WaitForSeconds(1f);
+        GameObject.Find("walkingsound").GetComponent<AudioSource>().Play();
+        // This tween enters from the position set in Awake. On arrival, step1 enables the trolley
+        // that leads to next1.
+        iTween.MoveTo(GameObject.Find("girl"), iTween.Hash("x", -0.38f, "easetype", iTween.EaseType.linear, "speed", 2f, "islocal", true, "OnComplete", "step1", "OnCompleteTarget", base.gameObject));
+    }
+
+    private void step1()
+    {
+        ((Behaviour)GameObject.Find("calltext1").GetComponent<Animator>()).enabled = true;
+        GameObject.Find("call").GetComponent<AudioSource>().Play();
+        GameObject.Find("walkingsound").GetComponent<AudioSource>().Stop();
+        ((Collider)GameObject.Find("trolly").GetComponent<BoxCollider>()).enabled = true;
+        ((Behaviour)GameObject.Find("girl").GetComponent<Animator>()).enabled = false;
+        return;
+    }
+
+    private void Update()
+    {
+        if (Input.GetKeyDown(KeyCode.Escape))
+        {
+            GameManager.Instance.place_selected = 1;
+            LoadingScene.SceneNumber = 0;
+            Application.LoadLevel("LoadingScene");
+        }
+        return;
+    }
+}
