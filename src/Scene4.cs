@@ -38,13 +38,14 @@ public class Scene4 : MonoBehaviour
     void step1()
     {
         GameObject.Find("hand").GetComponent<SpriteRenderer>().enabled = true;
-        // Items become draggable only after the walk ends; Drag is added only where it is absent.
+        // Items become draggable only after the walk ends; bath_drag is added only where it is absent.
         objs = GameObject.FindGameObjectsWithTag("shopp");
+        GameManager.Instance.count = objs.Length;
         foreach (GameObject obj in objs)
         {
-            if (!obj.GetComponent<Drag>())
+            if (!obj.GetComponent<bath_drag>())
             {
-                obj.AddComponent<Drag>();
+                obj.AddComponent<bath_drag>();
             }
             obj.GetComponent<BoxCollider>().enabled = true;
             obj.gameObject.transform.parent = GameObject.Find("main").transform;
@@ -71,10 +72,10 @@ public class Scene4 : MonoBehaviour
         {
             count = count + 1;
             Debug.Log("count= " + count);
-            Destroy(col.gameObject.GetComponent<Drag>());
-            Destroy(col.gameObject.GetComponent<Drag>());
-            Destroy(col.gameObject.GetComponent<Drag>());
-            Destroy(col.gameObject.GetComponent<Drag>());
+            Destroy(col.gameObject.GetComponent<bath_drag>());
+            Destroy(col.gameObject.GetComponent<bath_drag>());
+            Destroy(col.gameObject.GetComponent<bath_drag>());
+            Destroy(col.gameObject.GetComponent<bath_drag>());
             // Turning off the item's collider stops it from triggering again, so each item adds
             // one to count.
             col.gameObject.GetComponent<BoxCollider>().enabled = false;
