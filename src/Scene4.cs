@@ -94,8 +94,8 @@ public class Scene4 : MonoBehaviour
             {
                 listoftxt[i].SetActive(false);
             }
-            // The upper bound is exclusive, so val is 0, 1 or 2.
-            int val = Random.Range(0, 3);
+            // The upper bound is exclusive, so val is 0 to 4, any of the five texts.
+            int val = Random.Range(0, 5);
             listoftxt[val].SetActive(true);
             Debug.Log("val= " + val);
 

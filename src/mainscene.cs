@@ -7,6 +7,9 @@ using UnityEngine.UI;
 /// </summary>
 public class mainscene : MonoBehaviour {
 
+    // The music object of the first visit, kept for the whole game.
+    static GameObject bgsound;
+
     // Use this for initialization
     void Start () {
 
@@ -16,8 +19,17 @@ public class mainscene : MonoBehaviour {
 
 
         // Keeps the music object alive across scene loads so it doesn't restart; called before the
-        // tweens so it happens even if one fails.
-        DontDestroyOnLoad(GameObject.Find ("bgsound"));
+        // tweens so it happens even if one fails. On a later visit the scene's own copy goes, so
+        // the music never plays twice.
+        if (!bgsound) {
+            bgsound = GameObject.Find ("bgsound");
+            DontDestroyOnLoad(bgsound);
+        }
+        foreach (AudioSource sound in FindObjectsOfType<AudioSource> ()) {
+            if (sound.name == "bgsound" && sound.gameObject != bgsound) {
+                Destroy (sound.gameObject);
+            }
+        }
         iTween.MoveTo (GameObject.Find ("play"), iTween.Hash ("x", 1.44f, "easetype",iTween.EaseType.easeInOutBounce, "speed",4f));
         iTween.MoveTo (GameObject.Find ("title"), iTween.Hash ("x", -1.82f, "y", -0.41f, "easetype",iTween.EaseType.easeInOutBounce, "speed", 4f));
     

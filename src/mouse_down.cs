@@ -21,15 +21,15 @@ public class mouse_down : MonoBehaviour
     {
         GameObject.Find("hand").GetComponent<SpriteRenderer>().enabled = false;
         GameObject.Find("weel").GetComponent<AudioSource>().Play();
-        // Sound plays for any object with this script, but animation, saved position and the down
+        // Saved here so OnMouseUp can put the object back where the press began.
+        GameManager.Instance.is_old_position = this.gameObject.transform.position;
+        // Sound and saved position are for any object with this script, but animation and the down
         // event only for "round".
         if (this.gameObject.transform.name == "round")
         {
             Debug.Log("mouse down");
             GameObject.Find("round").GetComponent<Animator>().enabled = true;
            
-            // Saved here so OnMouseUp can put the wheel back where the press began.
-            GameManager.Instance.is_old_position = this.gameObject.transform.position;
             this.offset = this.gameObject.transform.position - Camera.main.ScreenToWorldPoint(new Vector3(Input.mousePosition.x, Input.mousePosition.y, this.screenPoint.z));
             Cursor.visible = true;
             if (ActionDownEvent != null)

@@ -52,9 +52,10 @@ public class JobTests
 	[Fact]
 	public void MainMenuOpensTheStoreAndThenTheLocationMenu()
 	{
-		Play(0, "tap rateus", "wait 1", "tap play", "wait 1");
+		Play(0, "tap rateus", "wait 1", "tap play", "wait 1", "tap back", "wait 1");
 		Assert.Contains("url https://play.google.com/store/apps/details?id=com.example.cleaninggame", lines);
-		Assert.Equal(new[] { "scene mainscene", "scene LoadingScene", "scene scene11" }, lines.Where(line => line.StartsWith("scene ")));
+		Assert.Equal(new[] { "scene mainscene", "scene LoadingScene", "scene scene11", "scene LoadingScene", "scene mainscene" }, lines.Where(line => line.StartsWith("scene ")));
+		Assert.Single(GameObject.all, o => o.name == "bgsound");
 	}
 
 	[Fact]
@@ -151,6 +152,11 @@ public class JobTests
 		round.SendMessage("OnMouseUp");
 		Assert.False(Get<Animator>("round").enabled || Get<AudioSource>("weel").isPlaying);
 		Assert.Equal("(3, 0, 0)", round.transform.position.ToString());
+		GameObject hand = GameObject.Find("hand");
+		hand.AddComponent<mouse_down>();
+		hand.SendMessage("OnMouseDown");
+		hand.SendMessage("OnMouseUp");
+		Assert.Equal("(0, 0, 0)", hand.transform.position.ToString());
 	}
 
 	[Fact]

@@ -73,7 +73,7 @@ namespace UnityEngine
 			SceneManager.Open();
 		}
 
-		static IEnumerable<T> Live<T>()
+		internal static IEnumerable<T> Live<T>()
 		{
 			return GameObject.all.Where(o => o.activeSelf).SelectMany(o => o.components).OfType<T>();
 		}

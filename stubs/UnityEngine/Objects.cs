@@ -23,6 +23,14 @@ namespace UnityEngine
 			}
 		}
 
+		/// <summary>
+		/// The components of that type on active objects.
+		/// </summary>
+		public static T[] FindObjectsOfType<T>() where T : Object
+		{
+			return Engine.Live<T>().ToArray();
+		}
+
 		public static void DontDestroyOnLoad(Object target)
 		{
 			((GameObject)target).kept = true;
