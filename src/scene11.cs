@@ -25,8 +25,8 @@ public class scene11 : MonoBehaviour
     {
         GameObject.Find("ssound").GetComponent<AudioSource>().Play();
         GameObject.Find("hit1").GetComponent<ParticleSystem>().Play();
-        ((Behaviour)GameObject.Find("s1").GetComponent<tk2dButton>()).enabled = false;
-        ((Renderer)GameObject.Find("tick1").GetComponent<SpriteRenderer>()).enabled = true;
+        GameObject.Find("s1").GetComponent<tk2dButton>().enabled = false;
+        GameObject.Find("tick1").GetComponent<SpriteRenderer>().enabled = true;
         // The 0.3 second pause lets the tap sound, particles and tick show before the level
         // unloads. The button is already disabled, so a repeat tap does nothing.
         yield return new WaitForSeconds(0.3f);
@@ -40,8 +40,8 @@ public class scene11 : MonoBehaviour
     {
         GameObject.Find("ssound").GetComponent<AudioSource>().Play();
         GameObject.Find("hit2").GetComponent<ParticleSystem>().Play();
-        ((Behaviour)GameObject.Find("s2").GetComponent<tk2dButton>()).enabled = false;
-        ((Renderer)GameObject.Find("tick2").GetComponent<SpriteRenderer>()).enabled = true;
+        GameObject.Find("s2").GetComponent<tk2dButton>().enabled = false;
+        GameObject.Find("tick2").GetComponent<SpriteRenderer>().enabled = true;
         yield return new WaitForSeconds(0.3f);
         LoadingScene.SceneNumber = 3;
         Application.LoadLevel("LoadingScene");
@@ -51,8 +51,8 @@ public class scene11 : MonoBehaviour
     {
         GameObject.Find("ssound").GetComponent<AudioSource>().Play();
         GameObject.Find("hit3").GetComponent<ParticleSystem>().Play();
-        ((Behaviour)GameObject.Find("s3").GetComponent<tk2dButton>()).enabled = false;
-        ((Renderer)GameObject.Find("tick3").GetComponent<SpriteRenderer>()).enabled = true;
+        GameObject.Find("s3").GetComponent<tk2dButton>().enabled = false;
+        GameObject.Find("tick3").GetComponent<SpriteRenderer>().enabled = true;
         yield return new WaitForSeconds(0.3f);
         LoadingScene.SceneNumber = 4;
         Application.LoadLevel("LoadingScene");
@@ -62,8 +62,8 @@ public class scene11 : MonoBehaviour
     {
         GameObject.Find("ssound").GetComponent<AudioSource>().Play();
         GameObject.Find("hit4").GetComponent<ParticleSystem>().Play();
-        ((Behaviour)GameObject.Find("s4").GetComponent<tk2dButton>()).enabled = false;
-        ((Renderer)GameObject.Find("tick4").GetComponent<SpriteRenderer>()).enabled = true;
+        GameObject.Find("s4").GetComponent<tk2dButton>().enabled = false;
+        GameObject.Find("tick4").GetComponent<SpriteRenderer>().enabled = true;
         yield return new WaitForSeconds(0.3f);
         LoadingScene.SceneNumber = 6;
         Application.LoadLevel("LoadingScene");
@@ -73,8 +73,8 @@ public class scene11 : MonoBehaviour
     {
         GameObject.Find("ssound").GetComponent<AudioSource>().Play();
         GameObject.Find("hit5").GetComponent<ParticleSystem>().Play();
-        ((Behaviour)GameObject.Find("s5").GetComponent<tk2dButton>()).enabled = false;
-        ((Renderer)GameObject.Find("tick5").GetComponent<SpriteRenderer>()).enabled = true;
+        GameObject.Find("s5").GetComponent<tk2dButton>().enabled = false;
+        GameObject.Find("tick5").GetComponent<SpriteRenderer>().enabled = true;
         yield return new WaitForSeconds(0.3f);
         LoadingScene.SceneNumber = 7;
         Application.LoadLevel("LoadingScene");
@@ -84,8 +84,8 @@ public class scene11 : MonoBehaviour
     {
         GameObject.Find("ssound").GetComponent<AudioSource>().Play();
         GameObject.Find("hit6").GetComponent<ParticleSystem>().Play();
-        ((Behaviour)GameObject.Find("s6").GetComponent<tk2dButton>()).enabled = false;
-        ((Renderer)GameObject.Find("tick6").GetComponent<SpriteRenderer>()).enabled = true;
+        GameObject.Find("s6").GetComponent<tk2dButton>().enabled = false;
+        GameObject.Find("tick6").GetComponent<SpriteRenderer>().enabled = true;
         yield return new WaitForSeconds(0.3f);
         LoadingScene.SceneNumber = 8;
         Application.LoadLevel("LoadingScene");

@@ -23,9 +23,9 @@ public class scene22 : MonoBehaviour
     {
         GameObject.Find("click").GetComponent<AudioSource>().Play();
         GameObject.Find("hit1").GetComponent<ParticleSystem>().Play();
-        ((Renderer)GameObject.Find("nextbutton").GetComponent<SpriteRenderer>()).enabled = false;
-        ((Behaviour)GameObject.Find("nextbutton").GetComponent<tk2dButton>()).enabled = false;
-        ((Behaviour)GameObject.Find("girl").GetComponent<Animator>()).enabled = true;
+        GameObject.Find("nextbutton").GetComponent<SpriteRenderer>().enabled = false;
+        GameObject.Find("nextbutton").GetComponent<tk2dButton>().enabled = false;
+        GameObject.Find("girl").GetComponent<Animator>().enabled = true;
         GameObject.Find("walkingsound").GetComponent<AudioSource>().Play();
         // iTween calls step11 by name on this object once she reaches x 6.20, so renaming that
         // coroutine breaks the hand-off. At speed 2 the walk from -0.38 takes about 3.3 seconds.
@@ -35,7 +35,7 @@ public class scene22 : MonoBehaviour
 
     private IEnumerator step11()
     {
-        ((Collider)GameObject.Find("trolly").GetComponent<BoxCollider>()).enabled = false;
+        GameObject.Find("trolly").GetComponent<BoxCollider>().enabled = false;
         GameObject.Find("comp").GetComponent<AudioSource>().Play();
         GameObject.Find("power").GetComponent<ParticleSystem>().Play();
         GameObject.Find("walkingsound").GetComponent<AudioSource>().Stop();
@@ -63,11 +63,11 @@ public class scene22 : MonoBehaviour
 
     private void step1()
     {
-        ((Behaviour)GameObject.Find("calltext1").GetComponent<Animator>()).enabled = true;
+        GameObject.Find("calltext1").GetComponent<Animator>().enabled = true;
         GameObject.Find("call").GetComponent<AudioSource>().Play();
         GameObject.Find("walkingsound").GetComponent<AudioSource>().Stop();
-        ((Collider)GameObject.Find("trolly").GetComponent<BoxCollider>()).enabled = true;
-        ((Behaviour)GameObject.Find("girl").GetComponent<Animator>()).enabled = false;
+        GameObject.Find("trolly").GetComponent<BoxCollider>().enabled = true;
+        GameObject.Find("girl").GetComponent<Animator>().enabled = false;
         return;
     }
 

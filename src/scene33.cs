@@ -17,12 +17,12 @@ public class scene33 : MonoBehaviour
 
     private void next1()
     {
-        ((Collider)GameObject.Find("trolly").GetComponent<BoxCollider>()).enabled = false;
+        GameObject.Find("trolly").GetComponent<BoxCollider>().enabled = false;
         GameObject.Find("click").GetComponent<AudioSource>().Play();
         GameObject.Find("hit1").GetComponent<ParticleSystem>().Play();
-        ((Renderer)GameObject.Find("nextbutton").GetComponent<SpriteRenderer>()).enabled = false;
-        ((Behaviour)GameObject.Find("nextbutton").GetComponent<tk2dButton>()).enabled = false;
-        ((Behaviour)GameObject.Find("girl").GetComponent<Animator>()).enabled = true;
+        GameObject.Find("nextbutton").GetComponent<SpriteRenderer>().enabled = false;
+        GameObject.Find("nextbutton").GetComponent<tk2dButton>().enabled = false;
+        GameObject.Find("girl").GetComponent<Animator>().enabled = true;
         GameObject.Find("walkingsound").GetComponent<AudioSource>().Play();
         // iTween looks step11 up by name on this object when the tween finishes at x 6.20.
         iTween.MoveTo(GameObject.Find("girl"), iTween.Hash("x", 6.20f, "easetype", iTween.EaseType.linear, "speed", 2f, "islocal", true, "OnComplete", "step11", "OnCompleteTarget", base.gameObject));
@@ -59,11 +59,11 @@ public class scene33 : MonoBehaviour
 
     private void step1()
     {
-        ((Behaviour)GameObject.Find("calltext1").GetComponent<Animator>()).enabled = true;
+        GameObject.Find("calltext1").GetComponent<Animator>().enabled = true;
         GameObject.Find("call").GetComponent<AudioSource>().Play();
         GameObject.Find("walkingsound").GetComponent<AudioSource>().Stop();
-        ((Collider)GameObject.Find("trolly").GetComponent<BoxCollider>()).enabled = true;
-        ((Behaviour)GameObject.Find("girl").GetComponent<Animator>()).enabled = false;
+        GameObject.Find("trolly").GetComponent<BoxCollider>().enabled = true;
+        GameObject.Find("girl").GetComponent<Animator>().enabled = false;
         return;
     }
 

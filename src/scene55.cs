@@ -20,12 +20,12 @@ public class scene55 : MonoBehaviour
     private IEnumerator step1()
     {
         GameObject.Find("walkingsound").GetComponent<AudioSource>().Stop();
-        ((Behaviour)GameObject.Find("boy").GetComponent<Animator>()).enabled = false;
+        GameObject.Find("boy").GetComponent<Animator>().enabled = false;
         // The fish collider is enabled only after this second has passed, so it cannot be tapped
         // while the boy is still settling.
         yield return new WaitForSeconds(1f);
-        ((Collider)GameObject.Find("fish").GetComponent<BoxCollider>()).enabled = true;
-        ((Behaviour)GameObject.Find("fish").GetComponent<Animator>()).enabled = true;
+        GameObject.Find("fish").GetComponent<BoxCollider>().enabled = true;
+        GameObject.Find("fish").GetComponent<Animator>().enabled = true;
         GameObject.Find("sholay").GetComponent<ParticleSystem>().Play();
         GameObject.Find("ff").GetComponent<AudioSource>().Play();
     }
