@@ -7,11 +7,6 @@ using UnityEngine;
 /// </summary>
 public class scene11 : MonoBehaviour
 {
-    public scene11()
-    {
-        return;
-    }
-
     private void next111()
     {
         GameObject.Find("ssound").GetComponent<AudioSource>().Play();
@@ -101,7 +96,6 @@ public class scene11 : MonoBehaviour
         // With pingPong the back arrow keeps swinging between its start angle and 10 degrees for
         // as long as the scene is open.
         iTween.RotateTo(GameObject.Find("back"), iTween.Hash("z", 10f, "easetype", iTween.EaseType.linear, "speed", 100f, "looptype", iTween.LoopType.pingPong));
-        return;
     }
 
     private void Update()
@@ -114,6 +108,5 @@ public class scene11 : MonoBehaviour
             LoadingScene.SceneNumber = 0;
             Application.LoadLevel("LoadingScene");
         }
-        return;
     }
 }

@@ -3,11 +3,6 @@ using UnityEngine;
 
 public class scene22 : MonoBehaviour
 {
-    public scene22()
-    {
-        return;
-    }
-
     /// <summary>
     /// In Awake, a 0.01 second tween puts the girl off screen at local x -8.06 before the first
     /// frame is drawn.
@@ -16,7 +11,6 @@ public class scene22 : MonoBehaviour
     {
         Debug.Log("chal rha hai");
         iTween.MoveTo(GameObject.Find("girl"), iTween.Hash("x", -8.06f, "easetype", iTween.EaseType.linear, "time", 0.01f, "islocal", true));
-        return;
     }
 
     private void next1()
@@ -30,7 +24,6 @@ public class scene22 : MonoBehaviour
         // iTween calls step11 by name on this object once she reaches x 6.20, so renaming that
         // coroutine breaks the hand-off. At speed 2 the walk from -0.38 takes about 3.3 seconds.
         iTween.MoveTo(GameObject.Find("girl"), iTween.Hash("x", 6.20f, "easetype", iTween.EaseType.linear, "speed", 2f, "islocal", true, "OnComplete", "step11", "OnCompleteTarget", base.gameObject));
-        return;
     }
 
     private IEnumerator step11()
@@ -50,7 +43,6 @@ public class scene22 : MonoBehaviour
         DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.TopLeft);
         // The coroutine is started by its string name, which must match girl_wait exactly.
         this.StartCoroutine("girl_wait");
-        return;
     }
 
     private IEnumerator girl_wait()
@@ -68,7 +60,6 @@ public class scene22 : MonoBehaviour
         GameObject.Find("walkingsound").GetComponent<AudioSource>().Stop();
         GameObject.Find("trolly").GetComponent<BoxCollider>().enabled = true;
         GameObject.Find("girl").GetComponent<Animator>().enabled = false;
-        return;
     }
 
     private void Update()
@@ -79,6 +70,5 @@ public class scene22 : MonoBehaviour
             LoadingScene.SceneNumber = 0;
             Application.LoadLevel("LoadingScene");
         }
-        return;
     }
 }

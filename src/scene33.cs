@@ -3,16 +3,10 @@ using UnityEngine;
 
 public class scene33 : MonoBehaviour
 {
-    public scene33()
-    {
-        return;
-    }
-
     private void Awake()
     {
         Debug.Log("chal rha hai");
         iTween.MoveTo(GameObject.Find("girl"), iTween.Hash("x", -8.06f, "easetype", iTween.EaseType.linear, "time", 0.01f, "islocal", true));
-        return;
     }
 
     private void next1()
@@ -26,7 +20,6 @@ public class scene33 : MonoBehaviour
         GameObject.Find("walkingsound").GetComponent<AudioSource>().Play();
         // iTween looks step11 up by name on this object when the tween finishes at x 6.20.
         iTween.MoveTo(GameObject.Find("girl"), iTween.Hash("x", 6.20f, "easetype", iTween.EaseType.linear, "speed", 2f, "islocal", true, "OnComplete", "step11", "OnCompleteTarget", base.gameObject));
-        return;
     }
 
     private IEnumerator step11()
@@ -45,7 +38,6 @@ public class scene33 : MonoBehaviour
         DorbeVan.ShowAddBanner(DorbeVan.TeldetixAdPostion.TopLeft);
         // Started by string name, so the name must stay girl_wait.
         this.StartCoroutine("girl_wait");
-        return;
     }
 
     private IEnumerator girl_wait()
@@ -64,7 +56,6 @@ public class scene33 : MonoBehaviour
         GameObject.Find("walkingsound").GetComponent<AudioSource>().Stop();
         GameObject.Find("trolly").GetComponent<BoxCollider>().enabled = true;
         GameObject.Find("girl").GetComponent<Animator>().enabled = false;
-        return;
     }
 
     private void Update()
@@ -75,6 +66,5 @@ public class scene33 : MonoBehaviour
             LoadingScene.SceneNumber = 0;
             Application.LoadLevel("LoadingScene");
         }
-        return;
     }
 }

@@ -4,17 +4,11 @@ using UnityEngine;
 
 public class scene55 : MonoBehaviour
 {
-    public scene55()
-    {
-        return;
-    }
-
     private void Awake()
     {
         // The 0.01 second tweens place girll and shrink her to 0.8 scale before the first frame.
         iTween.MoveTo(GameObject.Find("girll"), iTween.Hash("x", 2.19f, "y", 0.24f, "easetype", iTween.EaseType.linear, "time", 0.01f, "islocal", true));
         iTween.ScaleTo(GameObject.Find("girll"), iTween.Hash("x", 0.8f, "y", 0.8f, "easetype", iTween.EaseType.linear, "time", 0.01f, "islocal", true));
-        return;
     }
 
     private IEnumerator step1()
@@ -67,6 +61,5 @@ public class scene55 : MonoBehaviour
             LoadingScene.SceneNumber = 0;
             Application.LoadLevel("LoadingScene");
         }
-        return;
     }
 }
