@@ -120,7 +120,7 @@ public class kitchen_scene : MonoBehaviour
 	/// </summary>
 	private IEnumerator OnTriggerEnter(Collider col)
 	{
-		if((transform.gameObject.transform).name=="basket" && col.gameObject.transform.tag=="things")
+		if(transform.name=="basket" && col.gameObject.transform.tag=="things")
 		{
 			// The count goes up before the wait, so quick drops still add up to six even while
 			// earlier ones are still waiting.
@@ -158,7 +158,7 @@ public class kitchen_scene : MonoBehaviour
 			}
 		}
 
-		if((transform.gameObject.transform).name=="basenObject" && col.gameObject.transform.tag=="basen")
+		if(transform.name=="basenObject" && col.gameObject.transform.tag=="basen")
 		{
 			count++;
 			col.gameObject.GetComponent<BoxCollider>().enabled=false;
@@ -189,7 +189,7 @@ public class kitchen_scene : MonoBehaviour
 			}
 		}
 
-		if((transform.gameObject.transform).name=="frigeObject" && col.gameObject.transform.tag=="fridge")
+		if(transform.name=="frigeObject" && col.gameObject.transform.tag=="fridge")
 		{
 			count++;
 			col.gameObject.GetComponent<BoxCollider>().enabled=false;
