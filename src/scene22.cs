@@ -23,7 +23,7 @@ public class scene22 : MonoBehaviour
         GameObject.Find("walkingsound").GetComponent<AudioSource>().Play();
         // iTween calls step11 by name on this object once she reaches x 6.20, so renaming that
         // coroutine breaks the hand-off. At speed 2 the walk from -0.38 takes about 3.3 seconds.
-        iTween.MoveTo(GameObject.Find("girl"), iTween.Hash("x", 6.20f, "easetype", iTween.EaseType.linear, "speed", 2f, "islocal", true, "OnComplete", "step11", "OnCompleteTarget", base.gameObject));
+        iTween.MoveTo(GameObject.Find("girl"), iTween.Hash("x", 6.20f, "easetype", iTween.EaseType.linear, "speed", 2f, "islocal", true, "OnComplete", "step11", "OnCompleteTarget", gameObject));
     }
 
     private IEnumerator step11()
@@ -50,7 +50,7 @@ public class scene22 : MonoBehaviour
         yield return new WaitForSeconds(1f);
         GameObject.Find("walkingsound").GetComponent<AudioSource>().Play();
         // She walks from -8.06 to -0.38, about 3.8 seconds at speed 2, then step1 runs.
-        iTween.MoveTo(GameObject.Find("girl"), iTween.Hash("x", -0.38f, "easetype", iTween.EaseType.linear, "speed", 2f, "islocal", true, "OnComplete", "step1", "OnCompleteTarget", base.gameObject));
+        iTween.MoveTo(GameObject.Find("girl"), iTween.Hash("x", -0.38f, "easetype", iTween.EaseType.linear, "speed", 2f, "islocal", true, "OnComplete", "step1", "OnCompleteTarget", gameObject));
     }
 
     private void step1()

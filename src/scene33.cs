@@ -19,7 +19,7 @@ public class scene33 : MonoBehaviour
         GameObject.Find("girl").GetComponent<Animator>().enabled = true;
         GameObject.Find("walkingsound").GetComponent<AudioSource>().Play();
         // iTween looks step11 up by name on this object when the tween finishes at x 6.20.
-        iTween.MoveTo(GameObject.Find("girl"), iTween.Hash("x", 6.20f, "easetype", iTween.EaseType.linear, "speed", 2f, "islocal", true, "OnComplete", "step11", "OnCompleteTarget", base.gameObject));
+        iTween.MoveTo(GameObject.Find("girl"), iTween.Hash("x", 6.20f, "easetype", iTween.EaseType.linear, "speed", 2f, "islocal", true, "OnComplete", "step11", "OnCompleteTarget", gameObject));
     }
 
     private IEnumerator step11()
@@ -46,7 +46,7 @@ public class scene33 : MonoBehaviour
         GameObject.Find("walkingsound").GetComponent<AudioSource>().Play();
         // This tween enters from the position set in Awake. On arrival, step1 enables the trolley
         // that leads to next1.
-        iTween.MoveTo(GameObject.Find("girl"), iTween.Hash("x", -0.38f, "easetype", iTween.EaseType.linear, "speed", 2f, "islocal", true, "OnComplete", "step1", "OnCompleteTarget", base.gameObject));
+        iTween.MoveTo(GameObject.Find("girl"), iTween.Hash("x", -0.38f, "easetype", iTween.EaseType.linear, "speed", 2f, "islocal", true, "OnComplete", "step1", "OnCompleteTarget", gameObject));
     }
 
     private void step1()

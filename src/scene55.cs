@@ -50,7 +50,7 @@ public class scene55 : MonoBehaviour
         GameObject.Find("fryingsound").GetComponent<AudioSource>().Stop();
         GameObject.Find("walkingsound").GetComponent<AudioSource>().Play();
         // The boy walks to local x -3.32 at speed 2, and step1 is then called by name.
-        iTween.MoveTo(GameObject.Find("boy"), iTween.Hash("x", -3.32f, "easetype", iTween.EaseType.linear, "speed", 2f, "islocal", true, "OnComplete", "step1", "OnCompleteTarget", base.gameObject));
+        iTween.MoveTo(GameObject.Find("boy"), iTween.Hash("x", -3.32f, "easetype", iTween.EaseType.linear, "speed", 2f, "islocal", true, "OnComplete", "step1", "OnCompleteTarget", gameObject));
     }
 
     private void Update()
