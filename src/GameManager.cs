@@ -11,7 +11,7 @@ public class GameManager
 	/// <summary>
 	/// Where the object that is dragged began, so that it can go back on release.
 	/// </summary>
-	public Vector3 is_old_position;
+	public Vector3 old_position;
 	/// <summary>
 	/// How many items the shopping scene waits for.
 	/// </summary>

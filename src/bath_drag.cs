@@ -65,7 +65,7 @@ public class bath_drag : MonoBehaviour
 
 		// The start position goes in a shared singleton, so there is one slot for all dragged
 		// objects. OnMouseUp snaps back to the position of whichever drag began last.
-		GameManager.Instance.is_old_position=gameObject.transform.position;
+		GameManager.Instance.old_position=gameObject.transform.position;
 		if(gameObject.transform.tag=="things")
 		{
 			GameObject.Find("hand").GetComponent<SpriteRenderer>().enabled=true;
@@ -117,6 +117,6 @@ public class bath_drag : MonoBehaviour
 
 		// Every tool goes back to where it started once released. Drop targets must react during
 		// the drag, through triggers or events, before this runs.
-		gameObject.transform.position=GameManager.Instance.is_old_position;
+		gameObject.transform.position=GameManager.Instance.old_position;
 	}
 }

@@ -22,7 +22,7 @@ public class mouse_down : MonoBehaviour
         GameObject.Find("hand").GetComponent<SpriteRenderer>().enabled = false;
         GameObject.Find("weel").GetComponent<AudioSource>().Play();
         // Saved here so OnMouseUp can put the object back where the press began.
-        GameManager.Instance.is_old_position = this.gameObject.transform.position;
+        GameManager.Instance.old_position = this.gameObject.transform.position;
         // Sound and saved position are for any object with this script, but animation and the down
         // event only for "round".
         if (this.gameObject.transform.name == "round")
@@ -53,6 +53,6 @@ public class mouse_down : MonoBehaviour
         {
             ActionUpEvent();
         }
-        this.gameObject.transform.position = GameManager.Instance.is_old_position;
+        this.gameObject.transform.position = GameManager.Instance.old_position;
     }
 }
