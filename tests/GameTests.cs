@@ -7,15 +7,15 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each job of the game, run through the host's scenes and commands as the program runs it.
+/// Each part of the game, run through the host's scenes and commands as the program runs it.
 /// </summary>
-public class JobTests
+public class GameTests
 {
 	static readonly string[] basket = { "wait 1", "drag bread basket", "drag chickenslice basket", "drag egg basket", "drag cuter basket", "drag bottle basket", "drag plates basket", "wait 2" };
 
 	readonly List<string> lines = new List<string>();
 
-	public JobTests()
+	public GameTests()
 	{
 		Engine.output = lines.Add;
 	}
